@@ -1,7 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using Holoville.HOTween.Plugins;
 
 /// <summary>
 /// Right-click release zooms the camera onto the point under the cursor; ZoomButtonClicked returns
@@ -15,7 +12,7 @@ public class CameraScript2 : MonoBehaviour {
 	private float distance=10;
 	public float speed = 10;
 	public Camera cam;
-	private bool iszoom=false;
+	public static bool iszoom=false;
 	public GameObject Aim;
 	public float smooth = 2F;
 	public float tiltAngle = 90.0F;

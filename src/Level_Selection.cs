@@ -37,6 +37,7 @@ public class Level_Selection : MonoBehaviour {
 	}
 
 	public void onLevel_3Button(){
+		StartCoroutine (showLoadingLevels ());
 		StartApp.StartAppWrapper.showAd (); 
 		StartApp.StartAppWrapper.loadAd ();	
 		Application.LoadLevel (4);

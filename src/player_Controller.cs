@@ -124,7 +124,7 @@ public class player_Controller : MonoBehaviour
 		Debug.DrawRay (transform.position,transform.forward*60, Color.green);
 
 
-		if (Enemy_Script.bloodPicture == true && MousePos.iszoom == true) {
+		if (Enemy_Script.bloodPicture == true && CameraScript2.iszoom == true) {
 			blood.SetActive (true);
 		} else {
 			blood.SetActive (false);
