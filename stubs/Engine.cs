@@ -164,9 +164,9 @@ namespace UnityEngine {
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localRotation = transform.localRotation;
 			foreach (Component component in components.Where (c => !(c is Transform))) {
-				Component field = component.Clone ();
-				field.gameObject = copy;
-				copy.components.Add (field);
+				Component clone = component.Clone ();
+				clone.gameObject = copy;
+				copy.components.Add (clone);
 			}
 			foreach (Transform child in transform.children)
 				child.gameObject.Copy (child.gameObject.name).transform.parent = copy.transform;
