@@ -1,5 +1,4 @@
 // A level: its start, countdown, shots, the enemies' fire, health, scope, tilt and panels.
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
