@@ -55,6 +55,7 @@ public class CameraScript2 : MonoBehaviour {
 				Vector3 pos = cam.transform.position;
 				cam.transform.position = pos;
 				iszoom = true;
+				zoomOut = true;
 			
 			}
 		} 

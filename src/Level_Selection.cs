@@ -170,7 +170,8 @@ public class Level_Selection : MonoBehaviour {
 
 	/// <summary>
 	/// Runs as a coroutine so the spinner starts at once and stops itself after the wait, with no
-	/// caller blocking for those six seconds.
+	/// caller blocking for those six seconds; a scene load that destroys this object first stops
+	/// it in OnDestroy.
 	/// </summary>
 	public IEnumerator showLoadingLevels(){
 		// The style is set before the indicator starts, so the large spinner is the one shown.
@@ -180,5 +181,9 @@ public class Level_Selection : MonoBehaviour {
 		yield return new WaitForSeconds(6f);
 		Handheld.StopActivityIndicator();
 	} 
+
+	void OnDestroy () {
+		Handheld.StopActivityIndicator();
+	}
 
 }

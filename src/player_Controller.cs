@@ -283,7 +283,7 @@ public class player_Controller : MonoBehaviour
 				// Removes the body after DestroyTime, which is 3 seconds by default, before the 6
 				// second respawn.
 				Destroy (Body, DestroyTime);
-			} else if (hit.transform.gameObject.tag == "HeadShot") {
+			} else if (hit.transform.gameObject.tag == "HeadShot" && hit.transform.parent.gameObject.tag != "Finish") {
 				R_EnemyNumbers = R_EnemyNumbers - 1;
 				RemainingText.text = "  Rem. : " + R_EnemyNumbers.ToString ();
 				Destroy (hit.transform.parent.gameObject.GetComponent<iMove> ());

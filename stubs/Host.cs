@@ -25,9 +25,12 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Drops the scene's objects and builds scene index of the build list.
+		/// Drops the scene's objects, with OnDestroy for the scripts that started, and builds scene
+		/// index of the build list.
 		/// </summary>
 		public static void Load (int index) {
+			foreach (MonoBehaviour b in objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).Where (b => b.started).ToList ())
+				b.Call ("OnDestroy");
 			objects.Clear ();
 			destroys.Clear ();
 			routines.Clear ();

@@ -117,6 +117,8 @@ public class LevelTests : Play {
 		Assert.True (Find ("headshotText").activeSelf);
 		Assert.True (Find ("HeadShotImage").activeSelf);
 		Assert.True (Find ("Points4TextImage").activeSelf);
+		Do ("click FireButtonClicked");
+		Assert.Equal ("Score : 4", Text ("countText"));
 		Do ("wait 3.1");
 		Assert.Null (Find ("Enemy3(Clone)"));
 		Do ("wait 3");

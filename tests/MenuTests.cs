@@ -73,7 +73,7 @@ public class MenuTests : Play {
 	[Fact]
 	public void LevelButtonShowsTheSpinnerAndAnAdAndOpensItsLevel () {
 		Do ("click onPlayButton", "wait 8.2", "click onLevel_3Button");
-		Assert.Contains ("Handheld.StartActivityIndicator Large\nStartAppWrapper.showAd\nStartAppWrapper.loadAd\n", Said.Replace ("\r", ""));
+		Assert.Contains ("Handheld.StartActivityIndicator Large\nStartAppWrapper.showAd\nStartAppWrapper.loadAd\nHandheld.StopActivityIndicator\n", Said.Replace ("\r", ""));
 		Assert.Equal (4, Application.loadedLevel);
 		Assert.Equal ("Level_3", Application.loadedLevelName);
 		Host.Load (1);
