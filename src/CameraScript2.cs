@@ -34,7 +34,6 @@ public class CameraScript2 : MonoBehaviour {
 		targetPosition = Camera.main.ScreenToWorldPoint (new Vector3 (mousePosition.x, mousePosition.y, distance));
 		
 		RaycastHit hit;
-		Touch [] touch = Input.touches;
 		
 
 		// Re-enables tilting on every right-click release while not zoomed, even if the ray
@@ -52,8 +51,6 @@ public class CameraScript2 : MonoBehaviour {
 				// Jumps the camera to the world point under the cursor, 10 units in front of the
 				// main camera.
 				cam.transform.position = targetPosition;
-				Vector3 pos = cam.transform.position;
-				cam.transform.position = pos;
 				iszoom = true;
 				zoomOut = true;
 			

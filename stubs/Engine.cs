@@ -90,9 +90,6 @@ namespace UnityEngine {
 		public Transform transform { get { return collider.transform; } }
 	}
 
-	public struct Touch {
-	}
-
 	public enum KeyCode { None, Escape }
 	public enum PlayMode { StopSameLayer, StopAll }
 	public enum AndroidActivityIndicatorStyle { DontShow, Large }
@@ -330,7 +327,6 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Input {
 		public static Vector3 mousePosition, acceleration;
-		public static Touch[] touches = new Touch[0];
 		public static int mouseButtonUp = -1;
 		public static KeyCode keyDown, keyUp;
 
